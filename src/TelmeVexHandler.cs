@@ -1,0 +1,26 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class TelmeVexHandler : MonoBehaviour
+{
+    public string CouponLinkURL;
+    public static TelmeVexHandler Instance;
+    public TelmeVexCoupon TelmeVexCoupon;
+    public DateTime expiryDate;
+
+    private void Awake()
+    {
+        Instance = this;
+    }
+    public IEnumerator GetTelmeVexCouponData()
+    {
+        WWW www = new WWW(CouponLinkURL);
+        yield return www;
+        // Replaces the coupon only after the request completes; until then readers see the
+        // previous value.
+        TelmeVexCoupon = JsonUtility.FromJson<TelmeVexCoupon>(www.text);
+    }
+
+}
