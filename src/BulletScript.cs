@@ -94,7 +94,7 @@ public class BulletScript : MonoBehaviour
 				// target is the Menu scene.
 				PlayerPrefs.SetInt(MyGameEnums.CameFrom ,5);
 				LoadingScreenManager.LoadingPage = 6;
-				LoadingT1.levelName = "Menu";
+				Loading_RS.levelName = "Menu";
 				Application.LoadLevel("Loading_T1");
 			}
 		

@@ -320,7 +320,7 @@ public class GameManager : MonoBehaviour
                 // next, 4 for retry after failure. LoadingPage selects the loading screen used.
                 PlayerPrefs.SetInt(MyGameEnums.CameFrom,0);
                 LoadingScreenManager.LoadingPage = 5;
-                LoadingT1.levelName = "Menu";
+                Loading_RS.levelName = "Menu";
                 Application.LoadLevel("Loading_T1");
                 
             }
@@ -330,7 +330,7 @@ public class GameManager : MonoBehaviour
                 SoundManager.myScript.Sound_BtnTap.GetComponent<AudioSource>().Play();
                 PlayerPrefs.SetInt(MyGameEnums.CameFrom, 1);
                 LoadingScreenManager.LoadingPage = 6;
-                LoadingT1.levelName = "Menu";
+                Loading_RS.levelName = "Menu";
                 Application.LoadLevel("Loading_T1");
             }
             if (Btn_Retry.GetScreenRect().Contains(Pos) && Is_Btn_Retry)
@@ -338,7 +338,7 @@ public class GameManager : MonoBehaviour
                 SoundManager.myScript.Sound_BtnTap.GetComponent<AudioSource>().Play();
                 // Retry after completion reloads the current scene directly through the loading
                 // scene. Retry after failure goes back to the menu instead.
-                LoadingT1.levelName = Application.loadedLevelName;
+                Loading_RS.levelName = Application.loadedLevelName;
                 Application.LoadLevel("Loading_T1");
             }
             if (Btn_Retry_LF.GetScreenRect().Contains(Pos) && Is_Btn_Retry_Mf)
@@ -346,7 +346,7 @@ public class GameManager : MonoBehaviour
                 SoundManager.myScript.Sound_BtnTap.GetComponent<AudioSource>().Play();
                 PlayerPrefs.SetInt(MyGameEnums.CameFrom, 4);
                 LoadingScreenManager.LoadingPage = 6;
-                LoadingT1.levelName = "Menu";
+                Loading_RS.levelName = "Menu";
                 Application.LoadLevel("Loading_T1");
             }
             if (Btn_Mg.GetScreenRect().Contains(Pos) && Is_Btn_Mg)

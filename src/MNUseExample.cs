@@ -201,6 +201,6 @@ public class MNUseExample : MNFeaturePreview {
 	}
 	public void OnShare_Yes()
 	{
-		
+		PluginManager.Instance.FacebookLogin(FacebookHandler_CaltaVo.SignIn.SHARE);
 	}
 }

@@ -496,6 +496,10 @@ public class Menu_TheMission : MonoBehaviour {
         {
             ButtonEventUp(Input.mousePosition);
         }
+        if (Input.GetKeyDown(KeyCode.Escape))
+        {
+            MobileBackEvent();
+        }
 
     }
 
@@ -1591,7 +1595,7 @@ public class Menu_TheMission : MonoBehaviour {
 
                 // Every theme starts loading from its first scene name. The level within the theme
                 // travels separately through Selected_Level.
-                LoadingT1.levelName = "Theme1_1";
+                Loading_RS.levelName = "Theme1_1";
             }
             else if (ThemeCount == 2)
             {
@@ -1619,7 +1623,7 @@ public class Menu_TheMission : MonoBehaviour {
                     PlayerPrefs.SetInt(MyGameEnums.Selected_Level, Level1Count);
                 }
 
-                LoadingT1.levelName = "Theme2_1";
+                Loading_RS.levelName = "Theme2_1";
             }
             else if (ThemeCount == 3)
             {
@@ -1647,7 +1651,7 @@ public class Menu_TheMission : MonoBehaviour {
                     PlayerPrefs.SetInt(MyGameEnums.Selected_Level, Level1Count);
                 }
 
-                LoadingT1.levelName = "Theme3_1";
+                Loading_RS.levelName = "Theme3_1";
             }
 
 

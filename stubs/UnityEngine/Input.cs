@@ -1,0 +1,95 @@
+// Stands in for the Unity engine: Input, Touch, TouchPhase, KeyCode, Screen and Time (fed by the Host).
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	/// <summary>What the host queued before a frame is seen during that frame; edges last one frame.</summary>
+	public static class Input
+	{
+		internal static Vector3 mouse;
+		internal static bool held, down, up;
+		internal static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
+		internal static float axisX, axisY;
+		internal static Touch[] touchList = new Touch[0];
+		internal static Vector3 accel;
+
+		// Queued by the host for the next frame.
+		internal static readonly List<(bool press, Vector2 at)> mouseQueue = new List<(bool, Vector2)>();
+		internal static readonly List<KeyCode> keyQueue = new List<KeyCode>();
+		internal static float lookX, lookY;
+
+		public static Vector3 mousePosition => mouse;
+		public static bool GetMouseButtonDown(int button) => button == 0 && down;
+		public static bool GetMouseButtonUp(int button) => button == 0 && up;
+		public static bool GetKeyDown(KeyCode key) => keysDown.Contains(key);
+		public static float GetAxis(string axisName) => axisName == "Mouse X" ? axisX : axisName == "Mouse Y" ? axisY : 0f;
+		public static int touchCount => touchList.Length;
+		public static Touch[] touches => (Touch[])touchList.Clone();
+		public static Touch GetTouch(int index) => touchList[index];
+		public static Vector3 acceleration => accel;
+
+		internal static void NextFrame()
+		{
+			down = up = false;
+			foreach (var e in mouseQueue)
+			{
+				mouse = e.at;
+				if (e.press) { down = true; held = true; }
+				else { up = true; held = false; }
+			}
+			mouseQueue.Clear();
+			keysDown.Clear();
+			keysDown.UnionWith(keyQueue);
+			keyQueue.Clear();
+			axisX = lookX; axisY = lookY;
+			lookX = lookY = 0f;
+		}
+
+		internal static void Reset()
+		{
+			mouse = Vector3.zero; held = down = up = false;
+			keysDown.Clear(); keyQueue.Clear(); mouseQueue.Clear();
+			axisX = axisY = lookX = lookY = 0f;
+			touchList = new Touch[0];
+			accel = Vector3.zero;
+		}
+	}
+
+	public struct Touch
+	{
+		public int fingerId { get; set; }
+		public Vector2 position { get; set; }
+		public TouchPhase phase { get; set; }
+	}
+
+	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+
+	public enum KeyCode
+	{
+		None = 0, Backspace = 8, Tab = 9, Return = 13, Escape = 27, Space = 32,
+		Alpha0 = 48, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9,
+		A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
+		UpArrow = 273, DownArrow, RightArrow, LeftArrow,
+		RightShift = 303, LeftShift, RightControl, LeftControl, RightAlt, LeftAlt,
+	}
+
+	public static class Screen
+	{
+		public static int width { get; internal set; } = 1280;
+		public static int height { get; internal set; } = 720;
+	}
+
+	/// <summary>Each frame time and deltaTime advance by Host.FrameTime * timeScale.</summary>
+	public static class Time
+	{
+		internal static double now, unscaled;
+		internal static float delta;
+		internal static int frame;
+		public static float time => (float)now;
+		public static float deltaTime => delta;
+		public static float timeScale { get; set; } = 1f;
+		public static float fixedDeltaTime { get; set; } = 0.02f;
+
+		internal static void Reset() { now = unscaled = 0; delta = 0f; frame = 0; timeScale = 1f; fixedDeltaTime = 0.02f; }
+	}
+}
