@@ -8,8 +8,8 @@ using UnityEngine;
 /// spot with alpha 0. Screen layout (viewport units): top strip y 0.975 leaderboard, achievements,
 /// sign-in; y 0.9 back (x 0.06), money, gold, more games (x 0.94); y 0.78 store tabs, 0.75 theme
 /// tabs; the store grids at x 0.3/0.5/0.7 (panels y 0.58/0.22, buy buttons 0.46/0.1); gun and
-/// armour lists on the left (x 0.1); settings buttons at x 0.47; the popups' buttons at y 0.62
-/// (exit) and 0.35 (Yes, No).
+/// armour lists on the left (x 0.1); settings buttons at x 0.47; the exit popup's buttons at
+/// y 0.62; the prompts' Yes and No at the right edge (x 0.93), clear of every page's buttons.
 /// </summary>
 public static class MenuScene
 {
@@ -33,7 +33,6 @@ public static class MenuScene
 		Gui("Btn_LB", 0.3f, 0.975f, 0.08f, 0.04f);
 		Gui("Btn_Ach", 0.4f, 0.975f, 0.08f, 0.04f);
 		Gui("Btn_SingInG", 0.5f, 0.975f, 0.08f, 0.04f);
-		Gui("Btn_Shade", 0f, 0.5f, 0.3f, 1f);
 
 		// Exit popup (faded in by the back key) and the shared back / more-games buttons.
 		Gui("Btn_PlayOn", 0.35f, 0.62f, 0.12f, 0.08f, 0f);
@@ -121,7 +120,7 @@ public static class MenuScene
 			Gui("Tab_Theme" + i + "_Down", 0.1f + 0.2f * i, 0.75f, 0.18f, 0.08f, 0f);
 			Gui("ThemeImage" + i, 0.5f, 0.45f, 0.4f, 0.4f, 0f);
 		}
-		Gui("Btn_Next_TS", 0.85f, 0.12f, 0.12f, 0.08f);
+		Gui("Btn_Next_TS", 0.94f, 0.12f, 0.1f, 0.08f);
 		Gui("Btn_UnlckAllLevels", 0.5f, -1.5f, 0.2f, 0.04f);
 		Gui("Ttl_Camp", 0.5f, 1.5f, 0.4f, 0.1f);
 		Obj("UnlockAllLevelsPopUp", null, false);
@@ -168,8 +167,8 @@ public static class MenuScene
 		Gui("BlackPng", 0.5f, 0.5f, 1f, 1f, 0f);
 		foreach (string name in new[] { "Panel_GoToStore", "Panel_NoBullets", "Panel_UlT1L", "Panel_UlT2L", "Panel_UlT3L" })
 			Gui(name, 0.5f, 0.5f, 0.5f, 0.4f, 0f);
-		Gui("Btn_Yes", 0.4f, 0.35f, 0.12f, 0.08f, 0f);
-		Gui("Btn_No", 0.6f, 0.35f, 0.12f, 0.08f, 0f);
+		Gui("Btn_Yes", 0.93f, 0.5f, 0.1f, 0.08f, 0f);
+		Gui("Btn_No", 0.93f, 0.38f, 0.1f, 0.08f, 0f);
 
 		// The floating amounts over the money, gold, bullet and health labels.
 		Label("Text_Up", 0.5f, -1.5f).gameObject.AddComponent<Text_Up>();

@@ -40,9 +40,9 @@ public class DialogTests : IDisposable
 		Assert.True(popup.activeSelf);
 		Assert.Contains("no price for product 14", log.ToString());
 		Assert.Equal(new[] { 0f, 0f, 0f, 0f }, Enumerable.Range(0, 4).Select(Scale));
-		Play.Wait(0.25f);
-		Assert.True(Scale(0) > Scale(1) && Scale(1) > Scale(2) && Scale(2) == 0f);
-		Play.Wait(0.6f);
+		Play.Wait(0.15f);
+		Assert.True(Scale(0) > Scale(1) && Scale(1) > 0f && Scale(2) == 0f);
+		Play.Wait(0.7f);
 		Assert.Equal(new[] { 1f, 1f, 1f, 1f }, Enumerable.Range(0, 4).Select(Scale));
 
 		PluginManager.Instance.BillingPaidForTests = true;

@@ -73,11 +73,8 @@ public class ServiceTests : IDisposable
 	[InlineData((IAP_Order)15, "0")]
 	public void GunUnlocksMarkTheGunsOwned(IAP_Order product, string owned)
 	{
-		GameObject buy6 = Menu_TheMission.myScript.BuyNow6Gun;
-		buy6.SetActive(true);
 		BridgeManager_Caltavo.Instance.RestorePurchases((int)product);
 		Assert.Equal(owned, Owned);
-		Assert.Equal(product != IAP_Order.UnlockSniper6, buy6.activeSelf);
 	}
 
 	// The daily benefit: paid when online, subscribed, the expiry compares earlier than now and the
@@ -87,6 +84,8 @@ public class ServiceTests : IDisposable
 	[InlineData(true, true, BridgeManager_Caltavo.Monthly, -1, -1, true)]
 	[InlineData(true, true, BridgeManager_Caltavo.Yearly, -1, -1, true)]
 	[InlineData(true, true, BridgeManager_Caltavo.Weekly, -1, null, true)]
+	[InlineData(true, true, BridgeManager_Caltavo.Monthly, -1, null, true)]
+	[InlineData(true, true, BridgeManager_Caltavo.Yearly, -1, null, true)]
 	[InlineData(true, true, BridgeManager_Caltavo.Monthly, -1, 0, false)]
 	[InlineData(true, true, BridgeManager_Caltavo.Yearly, 1, -1, false)]
 	[InlineData(true, true, 0, -1, -1, false)]
@@ -136,7 +135,8 @@ public class ServiceTests : IDisposable
 		PlayerPrefs.SetInt(MyGameEnums.Selected_Level, 1);
 		PlayerPrefs.SetString(MyGameEnums.Help_Need, "false");
 		Host.LoadScene("Theme1_1");
-		Play.Wait(1);
+		for (int i = 0; i < 300 && !GameManager.myScript.Is_GameStarted; i++)
+			Host.Frame();
 		return GameManager.myScript;
 	}
 

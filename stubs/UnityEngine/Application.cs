@@ -59,6 +59,7 @@ namespace UnityEngine
 	public static class Debug
 	{
 		public static void Log(object message) { Console.WriteLine(message?.ToString() ?? "Null"); }
+		public static void LogWarning(object message) { Console.WriteLine("Warning: " + (message?.ToString() ?? "Null")); }
 		public static void LogError(object message) { Console.WriteLine("Error: " + (message?.ToString() ?? "Null")); }
 		public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
 	}

@@ -21,6 +21,7 @@ namespace UnityEngine
 		public static Vector3 mousePosition => mouse;
 		public static bool GetMouseButtonDown(int button) => button == 0 && down;
 		public static bool GetMouseButtonUp(int button) => button == 0 && up;
+		public static bool GetMouseButton(int button) => button == 0 && held;
 		public static bool GetKeyDown(KeyCode key) => keysDown.Contains(key);
 		public static float GetAxis(string axisName) => axisName == "Mouse X" ? axisX : axisName == "Mouse Y" ? axisY : 0f;
 		public static int touchCount => touchList.Length;
