@@ -34,7 +34,14 @@ public static class MissionScene
 		int selected = Mathf.Clamp(PlayerPrefs.GetInt(MyGameEnums.Selected_Level), 1, 20);
 
 		// SoundManager wakes first and GameManager (which stops every sound) before LevelManager (which starts the music).
-		new GameObject("SoundManager").AddComponent<SoundManager>();
+		SoundManager sound = new GameObject("SoundManager").AddComponent<SoundManager>();
+		foreach (var field in typeof(SoundManager).GetFields())
+			if (field.Name.StartsWith("Sound_"))
+			{
+				GameObject source = new GameObject(field.Name);
+				source.transform.parent = sound.transform;
+				source.AddComponent<AudioSource>();
+			}
 		GameObject audio = new GameObject("AudioForBullet");
 		audio.AddComponent<AudioSource>();
 		audio.AddComponent<AudioForBullet>();

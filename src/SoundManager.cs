@@ -39,21 +39,6 @@ public class SoundManager : MonoBehaviour {
 			Sound_BtnTap, Sound_BtnNext, Sound_PlayBtn, Sound_PopUp, Sound_TypeWriter,
 			Sound_Bullet, Sound_EnemyDie, Sound_Die, Sound_LC, Sound_LF
 		};
-
-		// Each sound object carries its AudioSource in the scene; one is added where it is missing.
-		foreach (GameObject sound in All_Sounds ()) {
-			if (sound.GetComponent<AudioSource> () == null) {
-				sound.AddComponent<AudioSource> ();
-			}
-		}
-	}
-
-	List<GameObject> All_Sounds ()
-	{
-		List<GameObject> sounds = new List<GameObject> (Musics);
-		sounds.AddRange (Effects);
-		sounds.Add (Sound_Helicopter);
-		return sounds;
 	}
 
 	/// <summary>

@@ -15,6 +15,19 @@ static class Play
 		Host.LoadScene(scene);
 	}
 
+	/// <summary>
+	/// A mission scene as the menu leaves it: the level, the tutorial or not, past the first launch.
+	/// </summary>
+	public static void Mission(string theme, int level, bool help = false)
+	{
+		Host.Reset();
+		Program.Register();
+		PlayerPrefs.SetString(MyGameEnums.Is_NewGame, "False");
+		PlayerPrefs.SetInt(MyGameEnums.Selected_Level, level);
+		PlayerPrefs.SetString(MyGameEnums.Help_Need, help ? "true" : "false");
+		Host.LoadScene(theme);
+	}
+
 	public static void Click(string name)
 	{
 		Host.Click(Program.Centre(name));
