@@ -24,7 +24,7 @@ public class BackGround : MonoBehaviour
 
         // The bottom edge gives the view's world width and the right edge gives its height.
         ResWidth = (RightCorner - LeftCorner).magnitude;
-        ResHeight = (Height - LeftCorner).magnitude;
+        ResHeight = (Height - RightCorner).magnitude;
 
         Resize();
     }
