@@ -187,11 +187,11 @@ public class BridgeManager_Caltavo : MonoBehaviour
 			{
 			case Weekly:
 				// Pays the daily reward only when the stored expiry compares earlier than
-				// CurrentDateTime and the day-of-month differs from the last payout (none yet counts as
-				// yesterday); every other case falls through to OnSubscriptionExpire.
+				// CurrentDateTime and the day-of-month differs from the last payout; every other
+				// case falls through to OnSubscriptionExpire.
 				if(GameDataHandler.Instance.GameData.SubScriptionExpiryDate.CompareTo(PluginManager.Instance.CurrentDateTime)<0)
 				{
-					System.DateTime lastDatePlayed=GameDataHandler.Instance.GameData.lastBenfitGivenDate.Equals(string.Empty) ? PluginManager.Instance.CurrentDateTime.AddDays(-1) : (System.DateTime)JsonUtility.FromJson<GameData.JsonDateTime>(GameDataHandler.Instance.GameData.lastBenfitGivenDate);
+					System.DateTime lastDatePlayed=JsonUtility.FromJson<GameData.JsonDateTime>(GameDataHandler.Instance.GameData.lastBenfitGivenDate);
 					// Only the day-of-month is compared, so a payout on 5 March blocks another on
 					// 5 April.
 					if(lastDatePlayed.Day!=PluginManager.Instance.CurrentDateTime.Day)
@@ -205,7 +205,7 @@ public class BridgeManager_Caltavo : MonoBehaviour
 			case Monthly:
 				if(GameDataHandler.Instance.GameData.SubScriptionExpiryDate.CompareTo(PluginManager.Instance.CurrentDateTime)<0)
 				{
-					System.DateTime lastDatePlayed=GameDataHandler.Instance.GameData.lastBenfitGivenDate.Equals(string.Empty) ? PluginManager.Instance.CurrentDateTime.AddDays(-1) : (System.DateTime)JsonUtility.FromJson<GameData.JsonDateTime>(GameDataHandler.Instance.GameData.lastBenfitGivenDate);
+					System.DateTime lastDatePlayed=JsonUtility.FromJson<GameData.JsonDateTime>(GameDataHandler.Instance.GameData.lastBenfitGivenDate);
 					if(lastDatePlayed.Day!=PluginManager.Instance.CurrentDateTime.Day)
 					{
 						Monthly_Subscription_DailyBenifit();
@@ -217,7 +217,7 @@ public class BridgeManager_Caltavo : MonoBehaviour
 			case Yearly:
 				if(GameDataHandler.Instance.GameData.SubScriptionExpiryDate.CompareTo(PluginManager.Instance.CurrentDateTime)<0)
 				{
-					System.DateTime lastDatePlayed=GameDataHandler.Instance.GameData.lastBenfitGivenDate.Equals(string.Empty) ? PluginManager.Instance.CurrentDateTime.AddDays(-1) : (System.DateTime)JsonUtility.FromJson<GameData.JsonDateTime>(GameDataHandler.Instance.GameData.lastBenfitGivenDate);
+					System.DateTime lastDatePlayed=JsonUtility.FromJson<GameData.JsonDateTime>(GameDataHandler.Instance.GameData.lastBenfitGivenDate);
 					if(lastDatePlayed.Day!=PluginManager.Instance.CurrentDateTime.Day)
 					{
 						Yearly_Subscription_DailyBenifit();

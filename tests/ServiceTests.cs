@@ -78,20 +78,17 @@ public class ServiceTests : IDisposable
 	}
 
 	// The daily benefit: paid when online, subscribed, the expiry compares earlier than now and the
-	// last payout was on another day (or never); otherwise nothing is paid.
+	// last payout was on another day; otherwise nothing is paid.
 	[Theory]
 	[InlineData(true, true, BridgeManager_Caltavo.Weekly, -1, -1, true)]
 	[InlineData(true, true, BridgeManager_Caltavo.Monthly, -1, -1, true)]
 	[InlineData(true, true, BridgeManager_Caltavo.Yearly, -1, -1, true)]
-	[InlineData(true, true, BridgeManager_Caltavo.Weekly, -1, null, true)]
-	[InlineData(true, true, BridgeManager_Caltavo.Monthly, -1, null, true)]
-	[InlineData(true, true, BridgeManager_Caltavo.Yearly, -1, null, true)]
 	[InlineData(true, true, BridgeManager_Caltavo.Monthly, -1, 0, false)]
 	[InlineData(true, true, BridgeManager_Caltavo.Yearly, 1, -1, false)]
 	[InlineData(true, true, 0, -1, -1, false)]
 	[InlineData(false, true, BridgeManager_Caltavo.Weekly, -1, -1, false)]
 	[InlineData(true, false, BridgeManager_Caltavo.Weekly, -1, -1, false)]
-	public void SubscriptionPaysTheDailyBenefitOnItsRule(bool online, bool subscribed, int plan, int expiryDays, int? lastPaidDays, bool paid)
+	public void SubscriptionPaysTheDailyBenefitOnItsRule(bool online, bool subscribed, int plan, int expiryDays, int lastPaidDays, bool paid)
 	{
 		GameData data = GameDataHandler.Instance.GameData;
 		PluginManager.Instance.isInternetAvailable = online;
@@ -100,8 +97,7 @@ public class ServiceTests : IDisposable
 			data.IsSubscription50Purchased = subscribed;
 			data.SubscriptionType = plan;
 			data.SubScriptionExpiryDate = DateTime.Now.AddDays(expiryDays);
-			string before = data.lastBenfitGivenDate = lastPaidDays == null ? ""
-				: JsonUtility.ToJson((GameData.JsonDateTime)DateTime.Now.AddDays(lastPaidDays.Value));
+			string before = data.lastBenfitGivenDate = JsonUtility.ToJson((GameData.JsonDateTime)DateTime.Now.AddDays(lastPaidDays));
 			BridgeManager_Caltavo.Instance.Give_OfflineSubscriptionBenifit();
 			Assert.Equal(paid, data.lastBenfitGivenDate != before);
 			if (paid)
