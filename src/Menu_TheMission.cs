@@ -169,7 +169,7 @@ public class Menu_TheMission : MonoBehaviour {
         myScript = this;
 
         // Each default is written only when its key is missing, so existing saves keep their
-        // values. A fresh install starts with 100 cash, 2 gold, theme 1, 5 health packs, armour 1
+        // values. A fresh install starts with 100 cash, 2 gold, theme 1, 5 health packs, armour 0
         // and one unlocked level in each theme.
         if (!PlayerPrefs.HasKey(MyGameEnums.Total_Cash))
             PlayerPrefs.SetInt(MyGameEnums.Total_Cash, 100);
@@ -189,7 +189,7 @@ public class Menu_TheMission : MonoBehaviour {
         // Armour
         if (!PlayerPrefs.HasKey(MyGameEnums.Selected_Armour))
         {
-            PlayerPrefs.SetInt(MyGameEnums.Selected_Armour, 1);
+            PlayerPrefs.SetInt(MyGameEnums.Selected_Armour, 0);
         }
 
 
@@ -552,6 +552,7 @@ public class Menu_TheMission : MonoBehaviour {
         }
         else if (PageCount == 4)
         {
+            Is_Store = false;
             Store_Out();
             Menu_In();
 
@@ -1901,10 +1902,10 @@ public class Menu_TheMission : MonoBehaviour {
             Bullets += 50;
         }
 
-        // Only prefs are updated here; Get_Prefs must run for the on-screen totals to change.
         PlayerPrefs.SetInt(MyGameEnums.Total_Cash, cash);
         PlayerPrefs.SetInt(MyGameEnums.Total_Gold, gold);
         PlayerPrefs.SetInt(MyGameEnums.Total_Bullets, Bullets);
+        Get_Prefs();
     }
     /// <summary>
     /// Closing without claiming slides the panel off to x -1500 and sets no claim flag.

@@ -28,6 +28,17 @@ static class Play
 		Host.LoadScene(theme);
 	}
 
+	/// <summary>
+	/// As Start(scene), with before() run on the fresh process ahead of the load (e.g. saved values).
+	/// </summary>
+	public static void Start(string scene, System.Action before)
+	{
+		Host.Reset();
+		Program.Register();
+		before();
+		Host.LoadScene(scene);
+	}
+
 	public static void Click(string name)
 	{
 		Host.Click(Program.Centre(name));
