@@ -170,6 +170,7 @@ public class BulletScript : MonoBehaviour
 				// untagged surface clears the target.
 				if (targetHit.transform.tag != "PlayerCol") {
 					LostTarget ();
+					HeadShotSlowMotion = false;
 				}			
 			}
 		

@@ -802,6 +802,8 @@ public class GameManager : MonoBehaviour
 
     void CheckForStars()
     {
+        // The level's LevelStars slot: theme 2 adds 20, theme 3 adds 40.
+        int slot = LevelManager.myScript.SelectedLevel - 1 + (Application.loadedLevelName == "Theme2_1" ? 20 : Application.loadedLevelName == "Theme3_1" ? 40 : 0);
         // Star codes are digit strings of the star slots shown: 123 lights all three, 12 lights
         // the first two, 13 lights the first and third, and 1 lights only the first (see
         // ShowStars). Accuracy of at least 75 plus enough headshots earns 123.
@@ -964,8 +966,7 @@ public class GameManager : MonoBehaviour
                 }
             }
         }
-        else if (PlayerPrefs.GetInt(MyGameEnums.LevelStars[LevelManager.myScript.SelectedLevel - 1]) != 123 &&
-           PlayerPrefs.GetInt(MyGameEnums.LevelStars[LevelManager.myScript.SelectedLevel - 1]) != 1)
+        else if (PlayerPrefs.GetInt(MyGameEnums.LevelStars[slot]) != 123 && PlayerPrefs.GetInt(MyGameEnums.LevelStars[slot]) != 1)
         {
             if (Application.loadedLevelName == "Theme1_1")
             {
