@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// The bullet sounds of the slow-motion headshot. The single instance is set in Awake.
+/// The bullet sounds of the slow-motion headshot.
 /// </summary>
 [RequireComponent(typeof(AudioSource))]
 public class AudioForBullet : MonoBehaviour {

@@ -24,7 +24,6 @@ public class DailyBonusScript : MonoBehaviour {
 		DateTime lastDay;
 
 		if (!DateTime.TryParseExact (PlayerPrefs.GetString (_dailyBonusLastDate), DateFormat, CultureInfo.InvariantCulture, DateTimeStyles.None, out lastDay)) {
-			// First start: day 1, unclaimed.
 			Start_Days (1);
 		} else {
 			int daysGone = (today - lastDay.Date).Days;

@@ -20,8 +20,6 @@ public class RewardNewBie : MonoBehaviour {
 	int PopUpCount;
 	GUITexture Panel_Shown;
 
-
-
 	void Awake ()
 	{
 		myScript = this;
@@ -76,8 +74,6 @@ public class RewardNewBie : MonoBehaviour {
 		Is_Btn_No = false;
 	}
 
-
-
 	public void GoToStore_Popup_In ()
 	{
 		PopUp_In (1, Panel_GoToStore);
@@ -106,9 +102,6 @@ public class RewardNewBie : MonoBehaviour {
 	void PopUp_In (int Count, GUITexture Panel)
 	{
 		CancelInvoke ("PopUp_Closed");
-		if (Panel_Shown != null && Panel_Shown != Panel) {
-			iTween.FadeTo (Panel_Shown.gameObject, iTween.Hash ("alpha", 0, "time", 0, "delay", 0, "easetype", iTween.EaseType.linear));
-		}
 		PopUpCount = Count;
 		Panel_Shown = Panel;
 		Is_InRewardPage = true;

@@ -60,9 +60,6 @@ public class SoundManager : MonoBehaviour {
 		Sound_Helicopter.GetComponent<AudioSource> ().Stop ();
 	}
 
-	/// <summary>
-	/// Stops whatever music plays and remembers it, so that Music_On can play it again.
-	/// </summary>
 	public void Music_Off ()
 	{
 		foreach (GameObject sound in Musics) {

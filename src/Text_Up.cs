@@ -19,7 +19,6 @@ public class Text_Up : MonoBehaviour {
 		GUIText Txt = GetComponent<GUIText> ();
 		Txt.text = "-" + Amount;
 
-		// Starts on the label, drawn in front of it, fully visible.
 		Vector3 Pos = Target.transform.position;
 		transform.position = new Vector3 (Pos.x, Pos.y, Pos.z + 1);
 		Txt.color = new Color (Txt.color.r, Txt.color.g, Txt.color.b, 1f);

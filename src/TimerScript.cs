@@ -13,7 +13,6 @@ public class TimerScript : MonoBehaviour {
 	public float TimerTime;
 	public bool Is_AskingTime;
 	public bool Is_LevelFailByTime;
-	public GUIText Text_Timer;
 
 	void Awake ()
 	{
@@ -23,7 +22,6 @@ public class TimerScript : MonoBehaviour {
 	void Start ()
 	{
 		TimerTime = LevelManager.myScript.Level_Time [LevelManager.myScript.SelectedLevel - 1];
-		Show_Time ();
 	}
 
 	void Update ()
@@ -46,7 +44,6 @@ public class TimerScript : MonoBehaviour {
 				game.AskHealthWithVideo ();
 			}
 		}
-		Show_Time ();
 	}
 
 	/// <summary>
@@ -58,12 +55,5 @@ public class TimerScript : MonoBehaviour {
 		TimerTime += 30;
 		Is_AskingTime = false;
 		Is_LevelFailByTime = false;
-		Show_Time ();
-	}
-
-	void Show_Time ()
-	{
-		int seconds = (int)TimerTime;
-		Text_Timer.text = (seconds / 60).ToString ("00") + ":" + (seconds % 60).ToString ("00");
 	}
 }

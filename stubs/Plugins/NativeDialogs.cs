@@ -33,12 +33,10 @@ public abstract class NativeDialog
 	public event Action<MNDialogResult> OnComplete;
 
 	public readonly string title;
-	public readonly string message;
 
 	protected NativeDialog(string title, string message, string buttons)
 	{
 		this.title = title;
-		this.message = message;
 		Debug.Log("[Dialog] " + title + ": " + message + " [" + buttons + "]");
 		Open = this;
 	}

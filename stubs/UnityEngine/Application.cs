@@ -9,7 +9,7 @@ using System.Text.Json.Serialization.Metadata;
 
 namespace UnityEngine
 {
-	public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13 }
+	public enum RuntimePlatform { WindowsPlayer = 2, Android = 11 }
 
 	public static class Application
 	{
@@ -59,7 +59,6 @@ namespace UnityEngine
 	public static class Debug
 	{
 		public static void Log(object message) { Console.WriteLine(message?.ToString() ?? "Null"); }
-		public static void LogWarning(object message) { Console.WriteLine("Warning: " + (message?.ToString() ?? "Null")); }
 		public static void LogError(object message) { Console.WriteLine("Error: " + (message?.ToString() ?? "Null")); }
 		public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
 	}
@@ -75,27 +74,24 @@ namespace UnityEngine
 	{
 		static readonly HttpClient http = new HttpClient { Timeout = TimeSpan.FromSeconds(20) };
 		volatile bool done;
-		string body = "", failure;
+		string body = "";
 
 		public WWW(string url)
 		{
 			if (!Uri.TryCreate(url, UriKind.Absolute, out Uri uri) || (uri.Scheme != Uri.UriSchemeHttp && uri.Scheme != Uri.UriSchemeHttps))
 			{
-				failure = "malformed URL: " + url;
 				done = true;
 				return;
 			}
 			http.GetStringAsync(uri).ContinueWith(t =>
 			{
 				if (t.IsCompletedSuccessfully) body = t.Result;
-				else failure = t.Exception?.GetBaseException().Message ?? "request cancelled";
 				done = true;
 			});
 		}
 
 		public bool isDone => done;
 		public string text => done ? body : "";
-		public string error => done ? failure : null;
 	}
 
 	/// <summary>Public fields only, through System.Text.Json.</summary>

@@ -47,7 +47,6 @@ namespace UnityEngine
 				Engine.HierarchyChanged(go, was);
 			}
 		}
-		public int childCount => children.Count;
 		public Transform GetChild(int index) => children[index];
 	}
 
@@ -152,8 +151,5 @@ namespace UnityEngine
 
 namespace UnityEngine.UI
 {
-	public class Text : MonoBehaviour
-	{
-		public string text { get; set; } = "";
-	}
+	public class Text : MonoBehaviour { }
 }

@@ -40,7 +40,7 @@ namespace UnityEngine
 
 		// ---- registry and lifecycle ----
 
-		internal static void Register(GameObject go) { go.order = nextOrder++; objects.Add(go); }
+		internal static void Register(GameObject go) { objects.Add(go); }
 
 		internal static Component AddComponent(GameObject go, Type type)
 		{

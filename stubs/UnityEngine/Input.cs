@@ -7,7 +7,7 @@ namespace UnityEngine
 	public static class Input
 	{
 		internal static Vector3 mouse;
-		internal static bool held, down, up;
+		internal static bool down, up;
 		internal static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
 		internal static float axisX, axisY;
 		internal static Touch[] touchList = new Touch[0];
@@ -21,7 +21,6 @@ namespace UnityEngine
 		public static Vector3 mousePosition => mouse;
 		public static bool GetMouseButtonDown(int button) => button == 0 && down;
 		public static bool GetMouseButtonUp(int button) => button == 0 && up;
-		public static bool GetMouseButton(int button) => button == 0 && held;
 		public static bool GetKeyDown(KeyCode key) => keysDown.Contains(key);
 		public static float GetAxis(string axisName) => axisName == "Mouse X" ? axisX : axisName == "Mouse Y" ? axisY : 0f;
 		public static int touchCount => touchList.Length;
@@ -35,8 +34,8 @@ namespace UnityEngine
 			foreach (var e in mouseQueue)
 			{
 				mouse = e.at;
-				if (e.press) { down = true; held = true; }
-				else { up = true; held = false; }
+				if (e.press) down = true;
+				else up = true;
 			}
 			mouseQueue.Clear();
 			keysDown.Clear();
@@ -48,7 +47,7 @@ namespace UnityEngine
 
 		internal static void Reset()
 		{
-			mouse = Vector3.zero; held = down = up = false;
+			mouse = Vector3.zero; down = up = false;
 			keysDown.Clear(); keyQueue.Clear(); mouseQueue.Clear();
 			axisX = axisY = lookX = lookY = 0f;
 			touchList = new Touch[0];
@@ -63,16 +62,9 @@ namespace UnityEngine
 		public TouchPhase phase { get; set; }
 	}
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began, Moved, Ended, Canceled }
 
-	public enum KeyCode
-	{
-		None = 0, Backspace = 8, Tab = 9, Return = 13, Escape = 27, Space = 32,
-		Alpha0 = 48, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9,
-		A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
-		UpArrow = 273, DownArrow, RightArrow, LeftArrow,
-		RightShift = 303, LeftShift, RightControl, LeftControl, RightAlt, LeftAlt,
-	}
+	public enum KeyCode { Escape = 27, Z = 122, RightControl = 305 }
 
 	public static class Screen
 	{

@@ -23,7 +23,6 @@ namespace UnityEngine
 		public static implicit operator bool(Object exists) => !Dead(exists);
 		public static bool operator ==(Object x, Object y) => Dead(x) ? Dead(y) : !Dead(y) && ReferenceEquals(x, y);
 		public static bool operator !=(Object x, Object y) => !(x == y);
-		public override string ToString() => name + " (" + GetType().FullName + ")";
 
 		/// <summary>Destroys at the end of the frame, or of the first frame t seconds (scaled) later.</summary>
 		public static void Destroy(Object obj, float t = 0f) => Engine.Destroy(obj, t);
@@ -35,10 +34,8 @@ namespace UnityEngine
 	{
 		internal readonly List<Component> components = new List<Component>();
 		internal bool _active = true;
-		internal int order;
 		readonly Transform _transform;
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name)
 		{
 			_name = name;
@@ -106,7 +103,6 @@ namespace UnityEngine
 	{
 		public void Invoke(string methodName, float time) => Engine.AddInvoke(this, methodName, time, -1f);
 		public void InvokeRepeating(string methodName, float time, float repeatRate) => Engine.AddInvoke(this, methodName, time, repeatRate);
-		public void CancelInvoke() => Engine.CancelInvoke(this, null);
 		public void CancelInvoke(string methodName) => Engine.CancelInvoke(this, methodName);
 		public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
 		public static void print(object message) => Debug.Log(message);
@@ -128,8 +124,7 @@ namespace UnityEngine
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
 	public sealed class RequireComponent : Attribute
 	{
-		public Type m_Type0;
-		public RequireComponent(Type requiredComponent) { m_Type0 = requiredComponent; }
+		public RequireComponent(Type requiredComponent) { }
 	}
 
 	[AttributeUsage(AttributeTargets.Field)]

@@ -7,7 +7,6 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Vector3 point { get; internal set; }
-		public float distance { get; internal set; }
 		public Collider collider { get; internal set; }
 		public Transform transform => collider is null ? null : collider.transform;
 	}
@@ -30,7 +29,7 @@ namespace UnityEngine
 					continue;
 				if (enter > exit || enter < 0f || enter > maxDistance || enter >= best) continue;
 				best = enter;
-				hitInfo = new RaycastHit { point = origin + d * enter, distance = enter, collider = c };
+				hitInfo = new RaycastHit { point = origin + d * enter, collider = c };
 			}
 			return !(hitInfo.collider is null);
 		}
