@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// A floating "-amount" over a menu label when something is paid: it appears at the label,
-/// rises and fades out.
+/// A floating "-amount" (or sign + amount) over a menu label when something is paid: it appears at
+/// the label, rises and fades out.
 /// </summary>
 [RequireComponent (typeof(GUIText))]
 public class Text_Up : MonoBehaviour {
@@ -16,8 +16,13 @@ public class Text_Up : MonoBehaviour {
 
 	public void TextUp (GUIText Target, int Amount)
 	{
+		TextUp (Target, Amount, "-");
+	}
+
+	public void TextUp (GUIText Target, int Amount, string Sign)
+	{
 		GUIText Txt = GetComponent<GUIText> ();
-		Txt.text = "-" + Amount;
+		Txt.text = Sign + Amount;
 
 		Vector3 Pos = Target.transform.position;
 		transform.position = new Vector3 (Pos.x, Pos.y, Pos.z + 1);

@@ -2,28 +2,14 @@ using UnityEngine;
 
 /// <summary>
 /// The second floating amount, for the other label of the same trade: sign + amount (such as
-/// "+6000" cash for gold) appears at the label, rises and fades out.
+/// "+6000" cash for gold).
 /// </summary>
-[RequireComponent (typeof(GUIText))]
-public class Text_Up2 : MonoBehaviour {
+public class Text_Up2 : Text_Up {
 
-	public static Text_Up2 myScript;
+	public static new Text_Up2 myScript;
 
 	void Awake ()
 	{
 		myScript = this;
-	}
-
-	public void TextUp (GUIText Target, int Amount, string Sign)
-	{
-		GUIText Txt = GetComponent<GUIText> ();
-		Txt.text = Sign + Amount;
-
-		Vector3 Pos = Target.transform.position;
-		transform.position = new Vector3 (Pos.x, Pos.y, Pos.z + 1);
-		Txt.color = new Color (Txt.color.r, Txt.color.g, Txt.color.b, 1f);
-
-		iTween.MoveTo (gameObject, iTween.Hash ("y", Pos.y + 0.1f, "time", 1f, "delay", 0, "easetype", iTween.EaseType.easeOutSine));
-		iTween.FadeTo (gameObject, iTween.Hash ("alpha", 0, "time", 0.5f, "delay", 0.5f, "easetype", iTween.EaseType.linear));
 	}
 }
