@@ -56,8 +56,9 @@ public class EnemyController_New : MonoBehaviour {
 			return;
 		}
 
-		// The selected armour's strength is stored as a float; what it cannot absorb hurts.
-		string armourKey = MyGameEnums.Armour_Strength [PlayerPrefs.GetInt (MyGameEnums.Selected_Armour)];
+		// GameManager.Armour_Strength is the selected armour; its strength is stored as a float, and
+		// what it cannot absorb hurts.
+		string armourKey = MyGameEnums.Armour_Strength [game.Armour_Strength];
 		float armour = PlayerPrefs.GetFloat (armourKey);
 		if (armour >= FireDamage) {
 			PlayerPrefs.SetFloat (armourKey, armour - FireDamage);

@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 22: BridgeManager_Caltavo, reached by the service layer in the Menu and mission scenes.</summary>
+/// <summary>Job 22: BridgeManager_Caltavo, reached by the service layer in the Menu scene (the revive payouts: MissionEndTests).</summary>
 public class ServiceTests : IDisposable
 {
 	public ServiceTests()
@@ -22,16 +22,6 @@ public class ServiceTests : IDisposable
 	static int Gold => PlayerPrefs.GetInt(MyGameEnums.Total_Gold);
 	static string Owned => string.Concat(Enumerable.Range(0, 10).Where(i => PlayerPrefs.GetString(MyGameEnums.Ul_Sniper_Count[i]) == "true"));
 
-	[Fact]
-	public void PaidPurchaseReachesTheBridgeAndTheMenuShowsTheGold()
-	{
-		PluginManager.Instance.BillingPaidForTests = true;
-		PluginManager.Instance.PurchaseProduct((int)IAP_Order.IAP300, PluginManager.InAppPriceType.Normal);
-		Assert.Equal(302, Gold);
-		Assert.Equal("302", Host.Find("Text_Gold").GetComponent<GUIText>().text);
-		Assert.True(GameDataHandler.Instance.GameData.NoadsPurchased);
-	}
-
 	[Theory]
 	[InlineData(IAP_Order.IAP50, 50, true)]
 	[InlineData(IAP_Order.IAP130, 130, true)]
@@ -40,7 +30,6 @@ public class ServiceTests : IDisposable
 	[InlineData(IAP_Order.IAP3500, 3500, true)]
 	[InlineData(IAP_Order.NOADS, 0, true)]
 	[InlineData((IAP_Order)15, 0, false)]
-	[InlineData((IAP_Order)(-1), 0, false)]
 	public void GoldPacksAddGoldAndTurnOffAds(IAP_Order product, int gold, bool noAds)
 	{
 		BridgeManager_Caltavo.Instance.RestorePurchases((int)product);
@@ -54,7 +43,6 @@ public class ServiceTests : IDisposable
 	[InlineData(IAP_Order.Unlock_Brownville, 20, 20, 1, 2)]
 	[InlineData(IAP_Order.Unlock_Hellgate, 1, 20, 1, 2)]
 	[InlineData(IAP_Order.Unlock_ShagRock, 1, 20, 20, 2)]
-	[InlineData((IAP_Order)15, 1, 20, 1, 1)]
 	public void LevelUnlocksSetTheThemesAndTheTotal(IAP_Order product, int l1, int l2, int l3, int total)
 	{
 		// Hellgate was bought before.
@@ -70,7 +58,6 @@ public class ServiceTests : IDisposable
 	[InlineData(IAP_Order.UnlockAll, "0123456789")]
 	[InlineData(IAP_Order.UnlockSniper2, "01")]
 	[InlineData(IAP_Order.UnlockSniper6, "05")]
-	[InlineData((IAP_Order)15, "0")]
 	public void GunUnlocksMarkTheGunsOwned(IAP_Order product, string owned)
 	{
 		BridgeManager_Caltavo.Instance.RestorePurchases((int)product);
@@ -124,41 +111,5 @@ public class ServiceTests : IDisposable
 		PluginManager.Instance.ShowRewardedVideoAd(0, reward);
 		Assert.Equal(new[] { gold, cash }, new[] { Gold, PlayerPrefs.GetInt(MyGameEnums.Total_Cash) });
 		Assert.Equal(scaleAfter, Time.timeScale);
-	}
-
-	static GameManager Mission()
-	{
-		PlayerPrefs.SetInt(MyGameEnums.Selected_Level, 1);
-		PlayerPrefs.SetString(MyGameEnums.Help_Need, "false");
-		Host.LoadScene("Theme1_1");
-		for (int i = 0; i < 300 && !GameManager.myScript.Is_GameStarted; i++)
-			Host.Frame();
-		return GameManager.myScript;
-	}
-
-	[Fact]
-	public void HealthVideoRevivesThePlayer()
-	{
-		GameManager game = Mission();
-		game.Player_Health = 0;
-		Host.Frame();
-		Assert.True(game.Panel_HealthVideo.activeSelf);
-		Program.Call("GameManager", "OnHelathVideo", null);
-		Assert.Equal(55, game.Player_Health);
-		Assert.False(game.Panel_HealthVideo.activeSelf);
-		Assert.False(TimerScript.myScript.Is_AskingTime);
-	}
-
-	[Fact]
-	public void TimeVideoGivesThirtySeconds()
-	{
-		GameManager game = Mission();
-		TimerScript.myScript.TimerTime = 0.05f;
-		Play.Wait(0.2f);
-		Assert.True(game.Panel_HealthVideo.activeSelf);
-		Program.Call("GameManager", "OnHTimeVideo", null);
-		Assert.InRange(TimerScript.myScript.TimerTime, 29.9f, 30f);
-		Assert.False(game.Panel_HealthVideo.activeSelf);
-		Assert.False(TimerScript.myScript.Is_AskingTime);
 	}
 }

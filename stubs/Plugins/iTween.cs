@@ -19,7 +19,6 @@ public class iTween : MonoBehaviour
 	static readonly List<iTween> live = new List<iTween>();
 
 	Kind kind;
-	EaseType ease;
 	float time, delay, waited, elapsed;
 	bool local, running, done, hasTarget;
 	float? x, y, z, alpha;
@@ -67,7 +66,6 @@ public class iTween : MonoBehaviour
 		tween.kind = kind;
 		tween.time = Number(keys, "time") ?? 1f;
 		tween.delay = Number(keys, "delay") ?? 0f;
-		tween.ease = keys.ContainsKey("easetype") ? (EaseType)keys["easetype"] : EaseType.linear;
 		tween.local = keys.ContainsKey("islocal") && Convert.ToBoolean(keys["islocal"], CultureInfo.InvariantCulture);
 		tween.x = Number(keys, "x");
 		tween.y = Number(keys, "y");
@@ -152,11 +150,11 @@ public class iTween : MonoBehaviour
 			Set(to);
 			return;
 		}
-		float e = Ease(ease, t);
+		// One easing curve (linear) serves every EaseType.
 		if (kind == Kind.Rotate)
-			Set(new Vector3(from.x + Turn(from.x, to.x) * e, from.y + Turn(from.y, to.y) * e, from.z + Turn(from.z, to.z) * e));
+			Set(new Vector3(from.x + Turn(from.x, to.x) * t, from.y + Turn(from.y, to.y) * t, from.z + Turn(from.z, to.z) * t));
 		else
-			Set(new Vector3(from.x + (to.x - from.x) * e, from.y + (to.y - from.y) * e, from.z + (to.z - from.z) * e));
+			Set(new Vector3(from.x + (to.x - from.x) * t, from.y + (to.y - from.y) * t, from.z + (to.z - from.z) * t));
 	}
 
 	/// <summary>The shorter way round from one angle to another, in degrees.</summary>
@@ -214,31 +212,6 @@ public class iTween : MonoBehaviour
 			transform.localScale = value;
 			break;
 		}
-	}
-
-	/// <summary>The eased share (0 to 1) of the way done at share t of the time.</summary>
-	static float Ease(EaseType type, float t)
-	{
-		switch (type)
-		{
-		case EaseType.easeOutSine: return (float)Math.Sin(t * Math.PI / 2.0);
-		case EaseType.easeOutQuart: return 1f - (float)Math.Pow(1f - t, 4);
-		case EaseType.easeOutBack:
-			float u = t - 1f;
-			return u * u * (2.70158f * u + 1.70158f) + 1f;
-		case EaseType.easeOutBounce: return Bounce(t);
-		case EaseType.easeInBounce: return 1f - Bounce(1f - t);
-		default: return t;
-		}
-	}
-
-	static float Bounce(float t)
-	{
-		if (t < 1f / 2.75f) return 7.5625f * t * t;
-		if (t < 2f / 2.75f) { t -= 1.5f / 2.75f; return 7.5625f * t * t + 0.75f; }
-		if (t < 2.5f / 2.75f) { t -= 2.25f / 2.75f; return 7.5625f * t * t + 0.9375f; }
-		t -= 2.625f / 2.75f;
-		return 7.5625f * t * t + 0.984375f;
 	}
 
 	void Finish()

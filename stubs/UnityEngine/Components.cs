@@ -99,15 +99,13 @@ namespace UnityEngine
 		public Color color { get; set; } = Color.white;
 	}
 
-	/// <summary>Playing from Play until Stop; a non-looping source with a clip length stops after it (unscaled time).</summary>
+	/// <summary>Playing from Play until Stop.</summary>
 	public class AudioSource : Behaviour
 	{
 		[NonSerialized] bool playing;
-		[NonSerialized] double startedAt;
-		public AudioClip clip { get; set; }
 		public bool loop { get; set; }
-		public bool isPlaying => playing && (loop || clip is null || clip.length <= 0f || Time.unscaled - startedAt < clip.length);
-		public void Play() { playing = true; startedAt = Time.unscaled; }
+		public bool isPlaying => playing;
+		public void Play() { playing = true; }
 		public void Stop() { playing = false; }
 		public void PlayOneShot(AudioClip clip) { }
 	}
@@ -142,11 +140,7 @@ namespace UnityEngine
 	/// <summary>Named assets: plain objects.</summary>
 	public class Texture : Object { }
 	public class Material : Object { }
-	public class AudioClip : Object
-	{
-		/// <summary>Seconds; 0 (unknown) keeps a non-looping source playing until stopped.</summary>
-		public float length { get; set; }
-	}
+	public class AudioClip : Object { }
 }
 
 namespace UnityEngine.UI

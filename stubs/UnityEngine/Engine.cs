@@ -276,10 +276,7 @@ namespace UnityEngine
 			if (Object.Dead(o)) return;
 			if (o is GameObject go)
 			{
-				List<GameObject> tree = new List<GameObject>(Tree(go));
-				foreach (GameObject g in tree) foreach (Component c in g.components.ToArray()) Sleep(c);
-				foreach (GameObject g in tree) foreach (Component c in g.components.ToArray()) if (c.awoken) Send(c, "OnDestroy");
-				foreach (GameObject g in tree) { g.destroyed = true; foreach (Component c in g.components) c.destroyed = true; }
+				DestroyAll(new List<GameObject>(Tree(go)));
 				go.transform._parent?.children.Remove(go.transform);
 			}
 			else if (o is Component c)
@@ -291,6 +288,14 @@ namespace UnityEngine
 				c.go.components.Remove(c);
 			}
 			else o.destroyed = true;
+		}
+
+		/// <summary>OnDisable, then OnDestroy, then marked destroyed, for every object given.</summary>
+		static void DestroyAll(List<GameObject> list)
+		{
+			foreach (GameObject g in list) foreach (Component c in g.components.ToArray()) Sleep(c);
+			foreach (GameObject g in list) foreach (Component c in g.components.ToArray()) if (c.awoken) Send(c, "OnDestroy");
+			foreach (GameObject g in list) { g.destroyed = true; foreach (Component c in g.components) c.destroyed = true; }
 		}
 
 		static void Compact()
@@ -334,10 +339,7 @@ namespace UnityEngine
 				Debug.LogError("Level '" + name + "' couldn't be loaded because it has not been added to the build settings.");
 				return;
 			}
-			List<GameObject> old = objects.FindAll(g => !g.destroyed);
-			foreach (GameObject g in old) foreach (Component c in g.components.ToArray()) Sleep(c);
-			foreach (GameObject g in old) foreach (Component c in g.components.ToArray()) if (c.awoken) Send(c, "OnDestroy");
-			foreach (GameObject g in old) { g.destroyed = true; foreach (Component c in g.components) c.destroyed = true; }
+			DestroyAll(objects.FindAll(g => !g.destroyed));
 			Compact();
 			sceneAssets.Clear();
 
@@ -406,8 +408,7 @@ namespace UnityEngine
 		{
 			if (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
 			{
-				GameObject go = null;
-				foreach (GameObject g in objects) if (!g.destroyed && g._name == name) { go = g; break; }
+				GameObject go = Host.Find(name);
 				if (go is null) { go = new GameObject(name); go.transform.localScale = Vector3.zero; }
 				if (type == typeof(GameObject)) return go;
 				Component c = go.GetComponent(type);

@@ -31,7 +31,6 @@ namespace UnityEngine
 		{
 			Time.delta = FrameTime * Time.timeScale;
 			Time.now += Time.delta;
-			Time.unscaled += FrameTime;
 			Time.frame++;
 			Input.NextFrame();
 			Engine.RunStarts();

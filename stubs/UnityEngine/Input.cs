@@ -75,7 +75,7 @@ namespace UnityEngine
 	/// <summary>Each frame time and deltaTime advance by Host.FrameTime * timeScale.</summary>
 	public static class Time
 	{
-		internal static double now, unscaled;
+		internal static double now;
 		internal static float delta;
 		internal static int frame;
 		public static float time => (float)now;
@@ -83,6 +83,6 @@ namespace UnityEngine
 		public static float timeScale { get; set; } = 1f;
 		public static float fixedDeltaTime { get; set; } = 0.02f;
 
-		internal static void Reset() { now = unscaled = 0; delta = 0f; frame = 0; timeScale = 1f; fixedDeltaTime = 0.02f; }
+		internal static void Reset() { now = 0; delta = 0f; frame = 0; timeScale = 1f; fixedDeltaTime = 0.02f; }
 	}
 }
