@@ -1,5 +1,6 @@
 using System;
 using UnityEngine;
+using static SceneParts;
 
 /// <summary>
 /// Menu: the menu pages, the store, the theme and level lists, the popups and the services, with
@@ -175,10 +176,7 @@ public static class MenuScene
 		Label("Text_Up2", 0.5f, -1.5f).gameObject.AddComponent<Text_Up2>();
 
 		// Sounds: each Sound_* object with its AudioSource.
-		SoundManager sound = Obj("SoundManager").AddComponent<SoundManager>();
-		foreach (var field in typeof(SoundManager).GetFields())
-			if (field.Name.StartsWith("Sound_"))
-				Obj(field.Name, sound.transform).AddComponent<AudioSource>();
+		Sounds();
 
 		// Daily bonus: the day count at start, and the panel (off to the left until opened).
 		Obj("DailyBonusScript").AddComponent<DailyBonusScript>();
@@ -199,37 +197,11 @@ public static class MenuScene
 		Obj("BridgeManager_Caltavo").AddComponent<BridgeManager_Caltavo>();
 	}
 
-	static GameObject Obj(string name, Transform parent = null, bool active = true)
-	{
-		GameObject obj = new GameObject(name);
-		if (parent != null)
-			obj.transform.parent = parent;
-		obj.transform.localPosition = Vector3.zero;
-		obj.transform.localScale = Vector3.one;
-		obj.SetActive(active);
-		return obj;
-	}
 
 	/// <summary>
 	/// A GUITexture at (x, y) in viewport units, w x h of the screen, with the given alpha.
 	/// </summary>
-	static GUITexture Gui(string name, float x, float y, float w, float h, float alpha = 0.5f, Transform parent = null)
-	{
-		GameObject obj = Obj(name, parent);
-		obj.transform.localPosition = new Vector3(x, y, 0);
-		obj.transform.localScale = new Vector3(w, h, 1);
-		GUITexture tex = obj.AddComponent<GUITexture>();
-		tex.color = new Color(0.5f, 0.5f, 0.5f, alpha);
-		return tex;
-	}
 
-	static GUIText Label(string name, float x, float y, Transform parent = null)
-	{
-		GameObject obj = Obj(name, parent);
-		obj.transform.localPosition = new Vector3(x, y, 1);
-		obj.transform.localScale = Vector3.one;
-		return obj.AddComponent<GUIText>();
-	}
 
 	/// <summary>
 	/// A parent with n transparent GUITexture children placed by at(i); its

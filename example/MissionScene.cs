@@ -1,5 +1,6 @@
 using System;
 using UnityEngine;
+using static SceneParts;
 
 /// <summary>
 /// Theme1_1, Theme2_1, Theme3_1: the mission scene of a theme, 20 levels and the tutorial level.
@@ -34,14 +35,7 @@ public static class MissionScene
 		int selected = Mathf.Clamp(PlayerPrefs.GetInt(MyGameEnums.Selected_Level), 1, 20);
 
 		// SoundManager wakes first and GameManager (which stops every sound) before LevelManager (which starts the music).
-		SoundManager sound = new GameObject("SoundManager").AddComponent<SoundManager>();
-		foreach (var field in typeof(SoundManager).GetFields())
-			if (field.Name.StartsWith("Sound_"))
-			{
-				GameObject source = new GameObject(field.Name);
-				source.transform.parent = sound.transform;
-				source.AddComponent<AudioSource>();
-			}
+		Sounds();
 		GameObject audio = new GameObject("AudioForBullet");
 		audio.AddComponent<AudioSource>();
 		audio.AddComponent<AudioForBullet>();
@@ -246,29 +240,11 @@ public static class MissionScene
 		obj.tag = tag;
 	}
 
-	/// <summary>A screen element at viewport x,y with a size in screen fractions.</summary>
-	static GUITexture Gui(string name, float x, float y, float w, float h, float alpha = 0.5f)
-	{
-		GameObject obj = new GameObject(name);
-		obj.transform.localPosition = new Vector3(x, y, 1);
-		obj.transform.localScale = new Vector3(w, h, 1);
-		GUITexture tex = obj.AddComponent<GUITexture>();
-		tex.color = new Color(0.5f, 0.5f, 0.5f, alpha);
-		return tex;
-	}
-
 	/// <summary>A life bar: sized by its pixel inset, which GUI_LifeBar shortens.</summary>
 	static GUITexture Bar(string name, float x, float y, float alpha)
 	{
 		GUITexture bar = Gui(name, x, y, 0, 0, alpha);
 		bar.pixelInset = new Rect(-100, -6, 200, 12);
 		return bar;
-	}
-
-	static GUIText Label(string name, float x, float y)
-	{
-		GameObject obj = new GameObject(name);
-		obj.transform.localPosition = new Vector3(x, y, 2);
-		return obj.AddComponent<GUIText>();
 	}
 }
