@@ -41,7 +41,12 @@ public static class Program
 		switch (w[0])
 		{
 		case "click":
-			Host.Click(Centre(w[1]));
+			// A tap lands only on the screen: an element moved off it can't be hit.
+			Vector2 at = Centre(w[1]);
+			if (at.x < 0 || at.y < 0 || at.x > Screen.width || at.y > Screen.height)
+				Console.WriteLine("! " + w[1] + " is off screen");
+			else
+				Host.Click(at);
 			break;
 		case "key":
 			Host.Key(Enum.Parse<KeyCode>(w[1], true));

@@ -148,6 +148,10 @@ public class BridgeManager_Caltavo : MonoBehaviour
 			{
 				PlayerPrefs.SetString(MyGameEnums.Ul_Sniper_Count[i],"true");
 			}
+			if (Upgrade_Snipers.myScript)
+			{
+				Upgrade_Snipers.myScript.UnlockAllChk();
+			}
 			break;
 		}
 	}

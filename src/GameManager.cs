@@ -1038,7 +1038,7 @@ public class GameManager : MonoBehaviour
     }
     public void Calling_Lf()
     {
-        LF_In(0);
+        LF_In(TimerScript.myScript.Is_LevelFailByTime ? 1 : 0);
     }
 
     /// <summary>

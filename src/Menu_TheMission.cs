@@ -496,7 +496,7 @@ public class Menu_TheMission : MonoBehaviour {
         {
             ButtonEventUp(Input.mousePosition);
         }
-        if (Input.GetKeyDown(KeyCode.Escape))
+        if (Input.GetKeyDown(KeyCode.Escape) && !RewardNewBie.Is_InRewardPage)
         {
             MobileBackEvent();
         }

@@ -4,8 +4,9 @@ using UnityEngine;
 /// The mission clock. TimerTime starts at the level's Level_Time and counts down in scaled time
 /// while the mission runs; it stands still while a video offer is open. At 0 a fleeing-enemies
 /// level (5, 15) whose kills are done is completed; otherwise GameManager's video popup offers
-/// more time. Its No (GameManager.Call_LfRejectdVideo) closes the popup and fails the mission;
-/// TimerScript then marks the failure as one by time.
+/// more time, and reopens it while the clock stays at 0. Its No (GameManager.Call_LfRejectdVideo)
+/// closes the popup and fails the mission; TimerScript then marks the failure as one by time,
+/// which GameManager.Calling_Lf shows with Lf_Text[1].
 /// </summary>
 public class TimerScript : MonoBehaviour {
 
@@ -32,7 +33,14 @@ public class TimerScript : MonoBehaviour {
 		}
 
 		bool fleeLevel = LevelManager.myScript.SelectedLevel == 5 || LevelManager.myScript.SelectedLevel == 15;
-		if (!game.Is_GameStarted || game.Is_MissionDone || game.Is_MissionFail || (game.Is_MissionComp && !fleeLevel) || Is_AskingTime || TimerTime <= 0) {
+		if (!game.Is_GameStarted || game.Is_MissionDone || game.Is_MissionFail || (game.Is_MissionComp && !fleeLevel) || Is_AskingTime) {
+			return;
+		}
+		// While the clock is at 0 the offer stays open, as GameManager's Update keeps it for health.
+		if (TimerTime <= 0) {
+			if (!game.Is_MissionComp) {
+				game.AskHealthWithVideo ();
+			}
 			return;
 		}
 		TimerTime -= Time.deltaTime;

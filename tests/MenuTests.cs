@@ -168,6 +168,19 @@ public class MenuTests : IDisposable
 		Assert.Equal(page, Page);
 	}
 
+	// Under a popup the back key does nothing, as a tap does; once Yes has closed it, back works again.
+	[Fact]
+	public void BackKeyWaitsWhileAPopupIsOpen()
+	{
+		MenuPlay.Start();
+		Tap("Btn_Store Tab_Logistics3_Down LogisticsBuy_Obj[0] Escape");
+		Assert.Equal(4, Page);
+		Assert.Equal(0.5f, MenuPlay.Alpha("Panel_GoToStore"));
+		Assert.NotEqual(0f, MenuPlay.Alpha("Logistics_Obj[0]"));
+		Tap("Btn_Yes Escape");
+		Assert.Equal(1, Page);
+	}
+
 	// Leaving the store opened from the menu, by key or button, lets a later loadout show Play.
 	[Theory]
 	[InlineData("Escape")]

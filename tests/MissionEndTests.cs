@@ -263,6 +263,24 @@ public class MissionEndTests : IDisposable
 		Assert.Equal(byTime ? (watch ? 28.5f : 0) : 118, TimerScript.myScript.TimerTime, 0.2f);
 	}
 
+	/// <summary>At 0 s a health video does not end the offer; declining it then fails the mission by time.</summary>
+	[Fact]
+	public void AtZeroTheClockKeepsTheOfferOpenUntilItFailsByTime()
+	{
+		Started("Theme3_1", 1);
+		TimerScript.myScript.TimerTime = 0.5f;
+		Play.Wait(1);
+		Game.OnHelathVideo();
+		Play.Wait(1);
+		Assert.Equal(155, Game.Player_Health);
+		Assert.True(Host.Find("Panel_HealthVideo").activeSelf);
+		Game.Call_LfRejectdVideo();
+		Play.Wait(2);
+		Assert.True(Game.Is_MissionFail);
+		Assert.Equal(0.5f, Sniper.Alpha("Lf_Text_Time"));
+		Assert.Equal(0f, Sniper.Alpha("Lf_Text_Health"));
+	}
+
 	[Theory]
 	[InlineData(2, "false", true, false)]
 	[InlineData(0, "false", false, true)]

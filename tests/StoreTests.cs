@@ -104,6 +104,18 @@ public class StoreTests : IDisposable
 		Assert.Equal("Tex_Equiped_Sniper", MenuPlay.Texture("Btn_Buy_Sniper"));
 	}
 
+	// Unlock All bought while the gun shop is open refreshes it: gun 9 equips at once.
+	[Fact]
+	public void UnlockAllRefreshesTheOpenGunShop()
+	{
+		Start();
+		Tap("Btn_Store Tab_Sniper1_Down");
+		BridgeManager_Caltavo.Instance.RestorePurchases((int)IAP_Order.UnlockAll);
+		Tap("SniperGuns[9] Btn_Buy_Sniper");
+		Assert.Equal(9, MenuPlay.Int(MyGameEnums.Selected_Sniper));
+		Assert.Equal(0f, MenuPlay.Alpha("Panel_GoToStore"));
+	}
+
 	// Gun 4 costs 30000 cash and 30 gold: both must cover it (an exact balance does), else the
 	// go-to-store popup opens and nothing is charged.
 	[Theory]
