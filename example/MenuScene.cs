@@ -197,12 +197,6 @@ public static class MenuScene
 		Obj("BridgeManager_Caltavo").AddComponent<BridgeManager_Caltavo>();
 	}
 
-
-	/// <summary>
-	/// A GUITexture at (x, y) in viewport units, w x h of the screen, with the given alpha.
-	/// </summary>
-
-
 	/// <summary>
 	/// A parent with n transparent GUITexture children placed by at(i); its
 	/// GetComponentsInChildren(typeof(GUITexture)) lists them in order.

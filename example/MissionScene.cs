@@ -62,7 +62,7 @@ public static class MissionScene
 		gun.HeadShot_Obj = Gui("HeadShot_Obj", 0.5f, 0.75f, 0.2f, 0.08f).gameObject;
 		gun.HeadShot_Obj.SetActive(false);
 		gun.BlackPng = Gui("BlackPng", 0.5f, 0.5f, 1, 1, 0);
-		gun.Panle_OuofBullets = Gui("Panle_OuofBullets", 0.5f, 0.5f, 0.4f, 0.4f, 0);
+		gun.Panle_OuofBullets = Popup("Panle_OuofBullets", 0);
 		gun.Btn_Store = Gui("Btn_Store", 0.5f, 0.4f, 0.15f, 0.1f, 0);
 		// Assets that Instantiate copies, kept under an inactive holder so that they never run themselves.
 		GameObject assets = new GameObject("Prefabs");
@@ -100,6 +100,15 @@ public static class MissionScene
 		game.MC_Texts = new[] { Gui("MC_Text", 0.4f, 0.4f, 0.2f, 0.2f, 0) };
 		game.Lf_Text = new[] { Gui("Lf_Text_Health", 0.5f, 0.45f, 0.4f, 0.1f, 0), Gui("Lf_Text_Time", 0.5f, 0.45f, 0.4f, 0.1f, 0) };
 		game.StarsNew = new GameObject[0];
+		// The rate and share popups, hidden as Rate_Popup_Off and Share_Popup_Off leave them.
+		game.BlackPngRate = Gui("BlackPngRate", 0.5f, 0.5f, 1, 1, 0);
+		game.Panel_Rate = Popup("Panel_Rate", 0.5f);
+		game.Btn_YesRate = Gui("Btn_YesRate", 0.35f, 0.36f, 0.1f, 0.07f, 0);
+		game.Btn_LaterRate = Gui("Btn_LaterRate", 0.5f, 0.36f, 0.1f, 0.07f, 0);
+		game.Btn_NoRate = Gui("Btn_NoRate", 0.65f, 0.36f, 0.1f, 0.07f, 0);
+		game.Panel_Share = Popup("Panel_Share", 0.5f);
+		game.Btn_ShareBtn = Gui("Btn_ShareBtn", 0.4f, 0.36f, 0.1f, 0.07f, 0);
+		game.Btn_Cancel = Gui("Btn_Cancel", 0.6f, 0.36f, 0.1f, 0.07f, 0);
 		game.LifewBar1_Enemy = Bar("LifewBar1_Enemy", 0.5f, 0.92f, 0);
 		game.LifewBar2_Enemy = Bar("LifewBar2_Enemy", 0.5f, 0.92f, 0);
 		game.LifewBar2_Enemy.gameObject.AddComponent<GUI_LifeBar>();
@@ -238,6 +247,15 @@ public static class MissionScene
 	{
 		obj.AddComponent<Collider>().size = size;
 		obj.tag = tag;
+	}
+
+	/// <summary>A popup: sized by its pixel inset, shown at scale 0 and hidden at the scale the code's Off methods give
+	/// it, which takes the inset's width and height off a 1280 x 720 screen.</summary>
+	static GUITexture Popup(string name, float alpha)
+	{
+		GUITexture panel = Gui(name, 0.5f, 0.5f, -0.472f, -0.3895f, alpha);
+		panel.pixelInset = new Rect(-302.08f, -140.22f, 604.16f, 280.44f);
+		return panel;
 	}
 
 	/// <summary>A life bar: sized by its pixel inset, which GUI_LifeBar shortens.</summary>

@@ -30,7 +30,6 @@ public static class SceneParts
 	{
 		GameObject obj = Obj(name, parent);
 		obj.transform.localPosition = new Vector3(x, y, 1);
-		obj.transform.localScale = Vector3.one;
 		return obj.AddComponent<GUIText>();
 	}
 

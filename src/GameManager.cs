@@ -966,7 +966,8 @@ public class GameManager : MonoBehaviour
                 }
             }
         }
-        else if (PlayerPrefs.GetInt(MyGameEnums.LevelStars[slot]) != 123 && PlayerPrefs.GetInt(MyGameEnums.LevelStars[slot]) != 1)
+        else if (PlayerPrefs.GetInt(MyGameEnums.LevelStars[slot]) != 123 &&
+           PlayerPrefs.GetInt(MyGameEnums.LevelStars[slot]) != 1)
         {
             if (Application.loadedLevelName == "Theme1_1")
             {

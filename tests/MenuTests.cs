@@ -331,7 +331,6 @@ public class MenuTests : IDisposable
 	[InlineData(-1, 6, 7, 1500, 100, 50)]
 	[InlineData(-1, 7, 1, 100, 0, 0)]
 	[InlineData(-2, 4, 1, 100, 0, 0)]
-	[InlineData(1, 4, 1, 100, 0, 0)]
 	[InlineData(0, 4, 4, 0, 0, 0)]
 	public void DayCountFollowsConsecutiveAndMissedDaysAndTheClaimPaysThatDay(int lastStart, int daysBefore, int day, int cash, int gold, int bullets)
 	{

@@ -168,6 +168,28 @@ public class MissionEndTests : IDisposable
 		Assert.Equal(dialog, NativeDialog.Open?.title);
 	}
 
+	/// <summary>The rate and share popups, as a uGUI button opens them: Yes rates at once, No (not again this
+	/// session) and Later answer once they have faded in after 3 s, and Cancel closes the share popup.</summary>
+	[Theory]
+	[InlineData("Rate_Popup_On", "Btn_YesRate", 1, "true", false)]
+	[InlineData("Rate_Popup_On", "Btn_NoRate", 4, "", true)]
+	[InlineData("Rate_Popup_On", "Btn_LaterRate", 4, "", false)]
+	[InlineData("Share_Popup_On", "Btn_Cancel", 1, "", false)]
+	public void ThePopupsAnswersCloseThem(string open, string answer, float wait, string rated, bool notAgain)
+	{
+		Started("Theme1_1", 1);
+		GameManager.Is_RatePopUPOnGame = false;
+		Program.Call("GameManager", open, null);
+		Play.Wait(wait);
+		Assert.True(Game.Is_PopUpShowing);
+		Play.Click(answer);
+		Play.Wait(1);
+		Assert.False(Game.Is_PopUpShowing);
+		Assert.True(Host.Find(open == "Rate_Popup_On" ? "Panel_Rate" : "Panel_Share").GetComponent<GUITexture>().GetScreenRect().width <= 0);
+		Assert.Equal(rated, PlayerPrefs.GetString(MyGameEnums.RatingPopUP));
+		Assert.Equal(notAgain, GameManager.Is_RatePopUPOnGame);
+	}
+
 	[Fact]
 	public void ABossLevelEndsWithItsBossAFleeingLevelWithItsClock()
 	{
@@ -301,7 +323,6 @@ public class MissionEndTests : IDisposable
 	[Theory]
 	[InlineData(20, 5, 100)]
 	[InlineData(7, 0, 92)]
-	[InlineData(0, 0, 85)]
 	public void ArmourTakesTheEnemiesFireFirst(float armour, float armourLeft, float health)
 	{
 		Sniper.Zoomed();

@@ -202,6 +202,7 @@ public class MissionTests
 		Play.Click("Fire_Button");
 		Play.Wait(0.5f);
 		Assert.Equal(0.45f, Sniper.Alpha("BlackPng"), 0.01f);
+		Assert.True(Host.Find("Panle_OuofBullets").GetComponent<GUITexture>().GetScreenRect().width > 0);
 		Assert.Equal(0.5f, Sniper.Alpha("Btn_Store"));
 		Play.Click("Btn_Store");
 		Assert.Equal("Loading_T1", Application.loadedLevelName);

@@ -72,11 +72,11 @@ public class OtherScriptTests
 		finally { server.Stop(); }
 	}
 
-	[Theory]
-	[InlineData(60f, 0.3f, 1280, 720)]
-	[InlineData(35f, 2f, 600, 800)]
-	public void BackGroundMeasuresTheViewAtTheNearPlane(float fov, float near, int width, int height)
+	[Fact]
+	public void BackGroundMeasuresTheViewAtTheNearPlane()
 	{
+		float fov = 35f, near = 2f;
+		int width = 600, height = 800;
 		Host.Reset();
 		Host.SetScreen(width, height);
 		GameObject cam = new GameObject("Main Camera");

@@ -127,7 +127,6 @@ namespace UnityEngine
 	/// <summary>An axis-aligned box: world centre transform.position + center, size as set (scale ignored).</summary>
 	public class Collider : Component
 	{
-		public bool enabled { get; set; } = true;
 		public Vector3 center { get; set; }
 		public Vector3 size { get; set; } = Vector3.one;
 	}

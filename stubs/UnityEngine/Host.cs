@@ -54,7 +54,6 @@ namespace UnityEngine
 		public static void Key(KeyCode key) { Input.keyQueue.Add(key); }
 		public static void Look(float dx, float dy) { Input.lookX += dx; Input.lookY += dy; }
 		public static void SetTouches(params Touch[] touches) { Input.touchList = (Touch[])(touches ?? new Touch[0]).Clone(); }
-		public static void SetAcceleration(Vector3 a) { Input.accel = a; }
 		public static void SetScreen(int width, int height) { Screen.width = width; Screen.height = height; }
 		public static void SetPlatform(RuntimePlatform p) { Application.platform = p; }
 		public static bool QuitRequested => Engine.quit;

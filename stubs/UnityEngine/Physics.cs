@@ -13,7 +13,7 @@ namespace UnityEngine
 
 	public static class Physics
 	{
-		/// <summary>The nearest active, enabled collider box the ray enters (a ray starting inside a box does not hit it).</summary>
+		/// <summary>The nearest active collider box the ray enters (a ray starting inside a box does not hit it).</summary>
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance = float.PositiveInfinity)
 		{
 			hitInfo = new RaycastHit();
@@ -55,7 +55,7 @@ namespace UnityEngine
 		{
 			List<Collider> list = new List<Collider>();
 			foreach (Component c in Engine.components)
-				if (c is Collider col && !col.destroyed && col.enabled && col.go.activeInHierarchy)
+				if (c is Collider col && !col.destroyed && col.go.activeInHierarchy)
 					list.Add(col);
 			return list;
 		}
