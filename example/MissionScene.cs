@@ -250,11 +250,13 @@ public static class MissionScene
 	}
 
 	/// <summary>A popup: sized by its pixel inset, shown at scale 0 and hidden at the scale the code's Off methods give
-	/// it, which takes the inset's width and height off a 1280 x 720 screen.</summary>
+	/// it, which takes the inset's width and height off the screen.</summary>
 	static GUITexture Popup(string name, float alpha)
 	{
-		GUITexture panel = Gui(name, 0.5f, 0.5f, -0.472f, -0.3895f, alpha);
-		panel.pixelInset = new Rect(-302.08f, -140.22f, 604.16f, 280.44f);
+		const float hiddenX = -0.472f, hiddenY = -0.3895f;
+		GUITexture panel = Gui(name, 0.5f, 0.5f, hiddenX, hiddenY, alpha);
+		float w = -hiddenX * Screen.width, h = -hiddenY * Screen.height;
+		panel.pixelInset = new Rect(-w / 2, -h / 2, w, h);
 		return panel;
 	}
 
