@@ -41,7 +41,7 @@ public static class Program
 		switch (w[0])
 		{
 		case "click":
-			// A tap lands only on the screen: an element moved off it can't be hit.
+			// A tap lands only on the screen: an element with no part on it can't be hit.
 			Vector2 at = Centre(w[1]);
 			if (at.x < 0 || at.y < 0 || at.x > Screen.width || at.y > Screen.height)
 				Console.WriteLine("! " + w[1] + " is off screen");
@@ -91,12 +91,17 @@ public static class Program
 	}
 
 	/// <summary>
-	/// The centre of the named GUITexture on screen.
+	/// The centre of the part of the named GUITexture that is on screen; with no such part, the
+	/// centre of the whole, which lies off the screen.
 	/// </summary>
 	public static Vector2 Centre(string name)
 	{
 		Rect r = Named(name).GetComponent<GUITexture>().GetScreenRect();
-		return new Vector2(r.x + r.width / 2, r.y + r.height / 2);
+		float left = Mathf.Clamp(r.x, 0, Screen.width), right = Mathf.Clamp(r.x + r.width, 0, Screen.width);
+		float bottom = Mathf.Clamp(r.y, 0, Screen.height), top = Mathf.Clamp(r.y + r.height, 0, Screen.height);
+		if (r.x >= Screen.width || r.x + r.width <= 0 || r.y >= Screen.height || r.y + r.height <= 0)
+			return new Vector2(r.x + r.width / 2, r.y + r.height / 2);
+		return new Vector2((left + right) / 2, (bottom + top) / 2);
 	}
 
 	/// <summary>

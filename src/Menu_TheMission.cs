@@ -2134,6 +2134,7 @@ public class Menu_TheMission : MonoBehaviour {
         LogisticsPack_Out();
         Armour_Out();
 
+        Sniper_Count = 0;
         Upgrade_Snipers.myScript.Snipers_Count = 0;
         Upgrade_Snipers.myScript.Check_SniperPrice();
      

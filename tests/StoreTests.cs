@@ -116,6 +116,17 @@ public class StoreTests : IDisposable
 		Assert.Equal(0f, MenuPlay.Alpha("Panel_GoToStore"));
 	}
 
+	// Reopened, the gun shop shows gun 0's model, and a tap on the gun last viewed selects it.
+	[Fact]
+	public void TheReopenedGunShopStartsOnGunZero()
+	{
+		Start();
+		Tap("Btn_Store Tab_Sniper1_Down SniperGuns[5] Btn_Back_Set Btn_Store Tab_Sniper1_Down");
+		Assert.True(MenuPlay.Active("Snipers[0]") && !MenuPlay.Active("Snipers[5]"));
+		Tap("SniperGuns[5]");
+		Assert.True(MenuPlay.Active("Snipers[5]") && !MenuPlay.Active("Snipers[0]"));
+	}
+
 	// Gun 4 costs 30000 cash and 30 gold: both must cover it (an exact balance does), else the
 	// go-to-store popup opens and nothing is charged.
 	[Theory]
