@@ -39,7 +39,7 @@ public class BulletMove : MonoBehaviour
         
         // Any trigger contact restores normal time speed, ending slow motion.
         Time.timeScale = 1;
-        Time.fixedDeltaTime *= Time.timeScale;
+        Time.fixedDeltaTime = 0.02F * Time.timeScale;
         Debug.LogError("BulletCollided");
         transform.GetChild(1).gameObject.SetActive(false);
         AudioForBullet.instance.OnBulletManage(AudioForBullet.instance.SkullHit);

@@ -59,7 +59,7 @@ public class BulletScript : MonoBehaviour
 		if (Input.GetKeyDown (KeyCode.RightControl)) {
 			ShootBullet ();
 		}
-		if (Input.GetMouseButtonDown (0)) {
+		if (Input.GetMouseButtonDown (0) && RewardNewBie.Is_InRewardPage == false) {
 			ButtonEventDown (Input.mousePosition);
 		}
 		#endregion
@@ -187,7 +187,7 @@ public class BulletScript : MonoBehaviour
 	public void AfterSlowMotion ()
 	{
 		Time.timeScale = 1F;
-		Time.fixedDeltaTime *= Time.timeScale;
+		Time.fixedDeltaTime = 0.02F * Time.timeScale;
 		
 		// This uses the hit stored by the last ShootBullet call. The head collider sits seven
 		// levels below the object that holds EnemyDetails and the Animator.

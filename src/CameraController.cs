@@ -88,6 +88,7 @@ public class CameraController : MonoBehaviour {
 		   EnemyController_New.Is_LevelFailByHealth && TimerScript.myScript.TimerTime > 0 && Help_Manager.myScript.Is_HelpStarted && GameManager.myScript.Player_Health>0)
 		{
 			if(Input.GetKeyDown(KeyCode.Z)){
+				Btn_Zoom.texture = Btn_Zoom.texture==Tex_Zoom1 ? Tex_Zoom2 : Tex_Zoom1;
 				ZoomCamera();
 			}
 			if(GameVar.GameControlles==1 && !Help_Manager.myScript.Is_ChangeCamAngle){
@@ -156,12 +157,12 @@ public class CameraController : MonoBehaviour {
 			FinalRotWithLerp.y=Mathf.Lerp(FinalRotWithLerp.y, rotationY, Time.deltaTime*2);
 			FinalRotWithLerp.z=0;
 			
-			// Only modes 3 and 1 write the smoothed rotation to the transform here.
+			// Modes 3, 1 and 2 write the smoothed rotation to the transform here.
 			if(GameVar.GameControlles==3){
 				Vector3 newRot = new Vector3(-FinalRotWithLerp.y+extraXVal, FinalRotWithLerp.x+extraYVal, 0);
 				transform.localEulerAngles = newRot;
 			} 
-			if(GameVar.GameControlles==1){
+			if(GameVar.GameControlles==1 || GameVar.GameControlles==2){
 				Vector3 newRot = new Vector3(-FinalRotWithLerp.y+extraXVal, FinalRotWithLerp.x+extraYVal, 0);
 				transform.localEulerAngles = newRot;
 			} 

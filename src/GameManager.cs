@@ -428,8 +428,9 @@ public class GameManager : MonoBehaviour
     public void Check_MC()
     {
         // Level arrays are indexed from zero while SelectedLevel starts at 1, so level 1 reads
-        // Level_EnemyCounts[0]. This method is meant to be called after each kill.
-        if (Count_KilledEnmy >= LevelManager.myScript.Level_EnemyCounts[LevelManager.myScript.SelectedLevel - 1])
+        // Level_EnemyCounts[0]. This method is meant to be called after each kill; once the
+        // mission is complete, later kills change nothing.
+        if (!Is_MissionComp && Count_KilledEnmy >= LevelManager.myScript.Level_EnemyCounts[LevelManager.myScript.SelectedLevel - 1])
         {
             if (Application.loadedLevelName == "Theme1_1")
             {

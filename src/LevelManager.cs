@@ -143,7 +143,7 @@ public class LevelManager : MonoBehaviour {
 			Level_Money = new int[] {150, 250, 300, 350, 350, 300, 300, 350, 350, 500, 350, 350, 400, 400, 450, 400, 400, 450, 450, 600};
 			Level_BossName = new string[] {" ", " ", "PAUL CUCCINNI", "JACKIE O'CONNOR", " ", " ", "CHARLES VITORELLO", " ", "FRANKIE REARDON"," "," ","CARMINE LUCIANO"," ","AL SHAGGINAW"," "," ","TOMMY CALDWELL"," ","LESTER BARKER"," "};
 			Level_EnemyCounts = new int[] {3, 4, 4, 4, 5, 5, 5, 5, 4, 5, 5, 4, 5, 4, 10, 7,4 , 7, 3, 5};
-			Level_EnemyBossCounts = new int[] {0, 0, 1, 1, 0, 0, 1, 0, 1, 0, 0, 1, 0, 1, 100, 0, 1, 0, 1, 0};
+			Level_EnemyBossCounts = new int[] {0, 0, 1, 1, 0, 0, 1, 0, 1, 0, 0, 1, 0, 1, 0, 0, 1, 0, 1, 0};
 		}
 
 		if(Application.platform == RuntimePlatform.Android)

@@ -37,7 +37,7 @@ public class LoadingPage : MonoBehaviour
 		if(LevelName == string.Empty) yield break;		
 		_async = Application.LoadLevelAsync(LevelName);		
 		// The loaded scene is held back from replacing this one. While it is held, Unity stops
-		// progress at 0.9, so the 0.85 check below can still be met.
+		// progress at 0.9, so the 0.85 check below can still be met; it then lets the scene in.
 		_async.allowSceneActivation = false;		
 		yield return _async;		
 	}	
@@ -47,6 +47,7 @@ public class LoadingPage : MonoBehaviour
 		if((ChangeScene==false) && (_async!=null) && (_async.progress >= 0.85f))
 		{
 		    ChangeScene=true;	
+		    _async.allowSceneActivation = true;
 		}
 	}
 	

@@ -30,9 +30,10 @@ public class Loading_RS : MonoBehaviour
 			if(PercentageVale == 100)	
 				Invoke("LoadLevel",0f);				
 			// When the level is ready, the counter starts after a 1 second delay instead of 0.01
-			// seconds.
-			InvokeRepeating("PercentageInc", 1f, 0.01f);
-		}else
+			// seconds. One repeat at a time climbs the counter.
+			if(!IsInvoking("PercentageInc"))
+				InvokeRepeating("PercentageInc", 1f, 0.01f);
+		}else if(!IsInvoking("PercentageInc"))
 			InvokeRepeating("PercentageInc", 0.01f, 0.01f);
 	}
 

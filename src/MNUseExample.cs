@@ -158,13 +158,13 @@ public class MNUseExample : MNFeaturePreview {
 	public void ShowRatePopUp2(string Caption, string Content){
 		
 		MobileNativeDialog dialog = new MobileNativeDialog(Caption, Content);
-		dialog.OnComplete += Rate1_Close;
+		dialog.OnComplete += Rate2_Close;
 	}
 
 	public void ShowRatePopUp3(string Caption, string Content){
 		
 		MobileNativeDialog dialog = new MobileNativeDialog(Caption, Content);
-		dialog.OnComplete += Rate1_Close;
+		dialog.OnComplete += Rate3_Close;
 	}
 
 	public void ShowSharePopUp(string Caption, string Content){

@@ -18,9 +18,10 @@ public class TelmeVexHandler : MonoBehaviour
     {
         WWW www = new WWW(CouponLinkURL);
         yield return www;
-        // Replaces the coupon only after the request completes; until then readers see the
-        // previous value.
-        TelmeVexCoupon = JsonUtility.FromJson<TelmeVexCoupon>(www.text);
+        // Replaces the coupon only after the request completes without an error; until then, and
+        // after a failed request, readers see the previous value.
+        if (string.IsNullOrEmpty(www.error))
+            TelmeVexCoupon = JsonUtility.FromJson<TelmeVexCoupon>(www.text);
     }
 
 }

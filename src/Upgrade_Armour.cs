@@ -317,9 +317,10 @@ public class Upgrade_Armour : MonoBehaviour
 			}
 		}
 
-		// The label always ends up showing the purchase price, overwriting the repair price that
+		// Unowned armour shows its purchase price; owned armour keeps the repair price that
 		// Check_ArmourTo_Fix set.
-		Text_ArmourPrice.text = Price_Armour [Armour_Count].ToString ();
+		if (Count_Ul_Armour [Armour_Count] != "true")
+			Text_ArmourPrice.text = Price_Armour [Armour_Count].ToString ();
 
 	}
 

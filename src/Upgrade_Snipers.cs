@@ -112,6 +112,8 @@ public class Upgrade_Snipers : MonoBehaviour
 
         if (id_calc >= 24)
         {
+            // The unlock lays out the shop now, so the base size is stored first.
+            StoreFontSize();
             Unlock2NdSniperSuccess();
         }
 
@@ -302,7 +304,8 @@ public class Upgrade_Snipers : MonoBehaviour
 
         Check_SniperPrice();
 
-        Btn_Buy_Sniper.GetComponent<GUITexture>().texture = Tex_Equip_Sniper;
+        if (Snipers_Count == 1)
+            Btn_Buy_Sniper.GetComponent<GUITexture>().texture = Tex_Equip_Sniper;
 
     }
     

@@ -84,6 +84,8 @@ public class DialogTests : IDisposable
 		case "levels": NativePopUp.myScript.UnLockAllLevels(); break;
 		case "guns": NativePopUp.myScript.UnLockAllChar(); break;
 		case "rate": MNUseExample.myScript.ShowRatePopUp1("Rate", "Rate the game?"); break;
+		case "rate2": MNUseExample.myScript.ShowRatePopUp2("Rate", "Rate the game?"); break;
+		case "rate3": MNUseExample.myScript.ShowRatePopUp3("Rate", "Rate the game?"); break;
 		case "share": NativePopUp.myScript.Show_Share(); break;
 		}
 	}
@@ -92,6 +94,8 @@ public class DialogTests : IDisposable
 	[InlineData("guns", MNDialogResult.YES, "1,1,1,0tttttttttt", "product 7 (Normal): paid")]
 	[InlineData("rate", MNDialogResult.YES, "1,1,1,0tfffffffff", "OpenURL market://")]
 	[InlineData("share", MNDialogResult.YES, "1,1,1,0tfffffffff", "[SignIn] SHARE")]
+	[InlineData("rate2", MNDialogResult.YES, "1,1,1,0tfffffffff", null)]
+	[InlineData("rate3", MNDialogResult.YES, "1,1,1,0tfffffffff", null)]
 	[InlineData("levels", MNDialogResult.NO, "1,1,1,0tfffffffff", null)]
 	[InlineData("guns", MNDialogResult.NO, "1,1,1,0tfffffffff", null)]
 	[InlineData("rate", MNDialogResult.NO, "1,1,1,0tfffffffff", null)]

@@ -30,13 +30,17 @@ public class LoadingTests
 		Play.Wait(0.5f);
 		Assert.Equal("", Text("Text_Per"));
 		string last = null;
+		HashSet<string> shown = new HashSet<string>();
 		for (int i = 0; i < 900 && Application.loadedLevelName == "Loading_T1"; i++)
 		{
 			last = Text("Text_Per");
+			shown.Add(last);
 			Host.Frame();
 		}
 		Assert.Equal("Theme1_1", Application.loadedLevelName);
 		Assert.Equal("100%", last);
+		// One step a tick: every count from 1% to 100% is shown, after the empty label.
+		Assert.Equal(101, shown.Count);
 	}
 
 	[Fact]
@@ -62,10 +66,11 @@ public class LoadingTests
 	[Theory]
 	[InlineData("Theme1_1", true)]
 	[InlineData("", false)]
-	public void LoadingPageLoadsItsLevelTwoSecondsInHeldAtNinetyPercent(string level, bool loads)
+	public void LoadingPageLoadsItsLevelTwoSecondsIn(string level, bool loads)
 	{
 		Host.Reset();
 		Program.Register();
+		PlayerPrefs.SetInt(MyGameEnums.Selected_Level, 1);
 		Host.RegisterScene("LoadingPageTest", () => new GameObject("LoadingPage").AddComponent<LoadingPage>());
 		LoadingPage.LevelName = level;
 		Host.LoadScene("LoadingPageTest");
@@ -76,8 +81,6 @@ public class LoadingTests
 		Assert.Null(Load(page));
 		Play.Wait(3);
 		Assert.Equal(loads, Load(page) != null);
-		if (loads)
-			Assert.Equal(0.9f, Load(page).progress);
-		Assert.Equal("LoadingPageTest", Application.loadedLevelName);
+		Assert.Equal(loads ? "Theme1_1" : "LoadingPageTest", Application.loadedLevelName);
 	}
 }

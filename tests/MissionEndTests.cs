@@ -90,6 +90,8 @@ public class MissionEndTests : IDisposable
 		Sniper.Aim(-2, 0);
 		Sniper.Shoot();
 		Assert.True(Game.Is_MissionComp);
+		// The check that each kill runs, once more inside the 2 s before the result screen, counts nothing twice.
+		Game.Check_MC();
 		TextWriter console = Console.Out;
 		StringWriter log = new StringWriter();
 		Console.SetOut(log);

@@ -137,6 +137,21 @@ public class MissionTests
 		Assert.Equal(y, look.rotationY);
 	}
 
+	/// <summary>Tilt mode with the device at rest: the 0.35 offset lifts the view to its upper limit.</summary>
+	[Fact]
+	public void TiltTurnsTheView()
+	{
+		GameVar.GameControlles = 2;
+		try
+		{
+			Play.Mission("Theme1_1", 1);
+			Play.Wait(7.5f);
+			Assert.Equal(33, CameraController.myScript.rotationY);
+			Assert.Equal(360 - 33f, Camera.main.transform.localEulerAngles.x, 1f);
+		}
+		finally { GameVar.GameControlles = 1; }
+	}
+
 	[Fact]
 	public void AimAndShootKillsByTheHead()
 	{
@@ -234,6 +249,7 @@ public class MissionTests
 		Assert.Equal(slow, Host.Find("BulletClone(Clone)") != null);
 		Play.Wait(5);
 		Assert.Equal(1, Time.timeScale);
+		Assert.Equal(0.02f, Time.fixedDeltaTime);
 		Assert.True(Sniper.Enemy(1).Is_Dead);
 		Assert.Equal(20, Sniper.Anim(1));
 		Assert.Equal(count + 1, BulletScript.HeadShotsCount);

@@ -80,18 +80,22 @@ namespace UnityEngine
 		{
 			if (!Uri.TryCreate(url, UriKind.Absolute, out Uri uri) || (uri.Scheme != Uri.UriSchemeHttp && uri.Scheme != Uri.UriSchemeHttps))
 			{
+				error = "malformed URL";
 				done = true;
 				return;
 			}
 			http.GetStringAsync(uri).ContinueWith(t =>
 			{
 				if (t.IsCompletedSuccessfully) body = t.Result;
+				else error = t.Exception?.InnerException?.Message ?? "request failed";
 				done = true;
 			});
 		}
 
 		public bool isDone => done;
 		public string text => done ? body : "";
+		/// <summary>Null while the request runs and after it succeeds.</summary>
+		public string error { get; private set; }
 	}
 
 	/// <summary>Public fields only, through System.Text.Json.</summary>

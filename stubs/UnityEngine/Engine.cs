@@ -192,6 +192,9 @@ namespace UnityEngine
 			invokes.Add(new Invocation { owner = owner, method = method, due = Time.now + time, rate = rate, seq = nextSeq++ });
 		}
 
+		internal static bool IsInvoking(MonoBehaviour owner, string method) =>
+			invokes.Exists(i => ReferenceEquals(i.owner, owner) && i.method == method);
+
 		internal static void CancelInvoke(MonoBehaviour owner, string method)
 		{
 			invokes.RemoveAll(i => ReferenceEquals(i.owner, owner) && (method is null || i.method == method));

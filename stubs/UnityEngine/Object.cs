@@ -104,6 +104,7 @@ namespace UnityEngine
 		public void Invoke(string methodName, float time) => Engine.AddInvoke(this, methodName, time, -1f);
 		public void InvokeRepeating(string methodName, float time, float repeatRate) => Engine.AddInvoke(this, methodName, time, repeatRate);
 		public void CancelInvoke(string methodName) => Engine.CancelInvoke(this, methodName);
+		public bool IsInvoking(string methodName) => Engine.IsInvoking(this, methodName);
 		public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
 		public static void print(object message) => Debug.Log(message);
 	}
